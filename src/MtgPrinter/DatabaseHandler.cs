@@ -1,0 +1,12 @@
+namespace MtgPrinter
+{
+	/// <summary>
+	/// Holds no state, and constructing it has no side effects.
+	/// </summary>
+	public class DatabaseHandler
+	{
+		public DatabaseHandler()
+		{
+}
+}
+}
