@@ -54,16 +54,16 @@ namespace MtgPrinter
             switch (pageSize)
             { 
                 case EExportPdfPageSize.Legal:
-                    doc = new Document(PageSize.LEGAL);
+                    doc = new Document(PageSize.Legal);
                     // The card size in points is its share of the page size in mm, times the page
                     // size in points. With A4 at 595 points wide: 63 / 210 * 595 = 178.5.
-                    cardWidthPoint = ((float)Program.AppConfig.CardWidthCM * 10 / 216) * PageSize.LEGAL.Width;
-                    cardHeightPoint = ((float)Program.AppConfig.CardHeightCM * 10 / 356) * PageSize.LEGAL.Height;
+                    cardWidthPoint = ((float)Program.AppConfig.CardWidthCM * 10 / 216) * PageSize.Legal.Width;
+                    cardHeightPoint = ((float)Program.AppConfig.CardHeightCM * 10 / 356) * PageSize.Legal.Height;
                     break;
                 case EExportPdfPageSize.Letter:
-                    doc = new Document(PageSize.LETTER);
-                    cardWidthPoint = ((float)Program.AppConfig.CardWidthCM * 10 / (float)215.9) * PageSize.LETTER.Width;
-                    cardHeightPoint = ((float)Program.AppConfig.CardHeightCM * 10 / (float)279.4) * PageSize.LETTER.Height;
+                    doc = new Document(PageSize.Letter);
+                    cardWidthPoint = ((float)Program.AppConfig.CardWidthCM * 10 / (float)215.9) * PageSize.Letter.Width;
+                    cardHeightPoint = ((float)Program.AppConfig.CardHeightCM * 10 / (float)279.4) * PageSize.Letter.Height;
                     break;
                 case EExportPdfPageSize.A4:
                 default:
@@ -98,7 +98,9 @@ namespace MtgPrinter
                     {
                         // Each copy gets its own iTextSharp image, converted to JPEG from the one
                         // shared bitmap.
-                        img = iTextSharp.text.Image.GetInstance(cardImage, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        var jpeg = new MemoryStream();
+                        cardImage.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        img = iTextSharp.text.Image.GetInstance(jpeg.ToArray());
 
                         img.ScaleAbsolute(cardWidthPoint, cardHeightPoint);
 
@@ -174,7 +176,7 @@ namespace MtgPrinter
             FileInfo cardFile = new FileInfo(filename);
             DirectoryInfo cardFileDir = Directory.GetParent(filename);
             // For "deck.html" the pictures go into "deck_Images\" beside it.
-            string imageDirname = cardFileDir.ToString() + "\\" + cardFile.Name.Replace(".html", "") + "_Images\\";
+            string imageDirname = Path.Combine(cardFileDir.ToString(), cardFile.Name.Replace(".html", "") + "_Images") + Path.DirectorySeparatorChar;
 
             if(!Directory.Exists(imageDirname))
             {

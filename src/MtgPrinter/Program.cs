@@ -11,7 +11,7 @@ namespace MtgPrinter
 
         public static string getWorkpath()
         {
-            return System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\MtgPrinter\\";
+            return Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MtgPrinter") + Path.DirectorySeparatorChar;
         }
         
         [STAThread]
