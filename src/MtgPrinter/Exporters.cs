@@ -79,7 +79,8 @@ namespace MtgPrinter
             float marginWidthPoint = (doc.PageSize.Width - (float)Math.Floor((decimal)doc.PageSize.Width / (decimal)cardWidthPoint) * cardWidthPoint) / 2;
             float marginHeightPoint = (doc.PageSize.Height - (float)Math.Floor((decimal)doc.PageSize.Height / (decimal)cardHeightPoint) * cardHeightPoint) / 2;
 
-            PdfWriter writer = PdfWriter.GetInstance(doc, System.IO.File.Create(filename));
+            Stream pdfStream = System.IO.File.Create(filename);
+            PdfWriter writer = PdfWriter.GetInstance(doc, pdfStream);
 
             doc.Open();
             writer.SetFullCompression();
@@ -144,6 +145,8 @@ namespace MtgPrinter
             }
 
             doc.Close();
+            // iTextSharp.LGPLv2.Core leaves the stream open when the document closes.
+            pdfStream.Close();
         }
 
         static string getDefaultCardPictureFilename(string cardName)
