@@ -43,27 +43,28 @@ def page(body):
     return '<html><body>%s</body></html>' % body
 
 
+def picture_at(path, folder):
+    """The picture for a path such as /folder/Llanowar%20Elves.png; None for any other path."""
+    name = known(unquote(path[len(folder):-4])) if path.startswith(folder) and path.endswith('.png') else None
+    return ('image/png', picture(name)) if name else None
+
+
 def magiccards(path, query):
     if path == '/query':
         name = known(query.get('q', [''])[0].lstrip('!'))
         icons = '<img src="/images/en.gif" height="11" width="16"><img src="/images/logo.gif" height="60">'
         card = '<img src="scans/%s.png" height="445" width="312">' % quote(name) if name else ''
         return 'text/html', page('<table><tr><td>%s</td><td>%s</td></tr></table>' % (icons, card)).encode()
-    if path.startswith('/scans/') and path.endswith('.png') and known(unquote(path[7:-4])):
-        return 'image/png', picture(known(unquote(path[7:-4])))
-    return None
+    return picture_at(path, '/scans/')
 
 
 def mtgvault(path, query):
     if path == '/ViewCard.aspx':
-        name = known(query.get('CardName', [''])[0])
-        src = '/cards/%s.png' % quote(name) if name else '/images/nopicture.jpg'
-        body = '<h1>%s</h1><img id="ctl00_ContentPlaceHolder1_Image_Card" src="%s">' % (
-            html.escape(query.get('CardName', [''])[0]), src)
+        asked = query.get('CardName', [''])[0]
+        src = '/cards/%s.png' % quote(known(asked)) if known(asked) else '/images/nopicture.jpg'
+        body = '<h1>%s</h1><img id="ctl00_ContentPlaceHolder1_Image_Card" src="%s">' % (html.escape(asked), src)
         return 'text/html', page(body).encode()
-    if path.startswith('/cards/') and path.endswith('.png') and known(unquote(path[7:-4])):
-        return 'image/png', picture(known(unquote(path[7:-4])))
-    return None
+    return picture_at(path, '/cards/')
 
 
 SITES = {'magiccards.info': magiccards, 'mtgvault.com': mtgvault}
