@@ -191,9 +191,16 @@ namespace MtgLib
             if (File.Exists(imagePath))
             {
                 _diskRWL.EnterReadLock();
-                // Image.FromFile keeps the file open for as long as the returned image lives.
-                Image image = Image.FromFile(imagePath);
-                _diskRWL.ExitReadLock();
+                Image image;
+                try
+                {
+                    // Image.FromFile keeps the file open for as long as the returned image lives.
+                    image = Image.FromFile(imagePath);
+                }
+                finally
+                {
+                    _diskRWL.ExitReadLock();
+                }
                 return image;
             }
 
@@ -210,6 +217,9 @@ namespace MtgLib
 
         private static void saveImageToCache(string cardName, Image cardImage)
         {
+            if (string.IsNullOrEmpty(DiskCachePath))
+                return;
+
             if (!Directory.Exists(DiskCachePath))
                 Directory.CreateDirectory(DiskCachePath);
 
@@ -262,7 +272,7 @@ namespace MtgLib
                 return null;
             cardName = cardName.Trim();
 
-            cardName.Replace(' ', '+');
+            cardName = cardName.Replace(' ', '+');
 
             string targetLocation =
                 string.Format("http://mtgvault.com/ViewCard.aspx?CardName={0}",
@@ -321,7 +331,11 @@ namespace MtgLib
                     using (var response = (HttpWebResponse)client.GetResponse())
                     using (var str = response.GetResponseStream())
                     {
-                        Image image = Image.FromStream(str);
+                        // Image.FromStream needs its stream for as long as the image lives, so the
+                        // picture is copied into one that stays open.
+                        var picture = new MemoryStream();
+                        str.CopyTo(picture);
+                        Image image = Image.FromStream(picture);
                         outImage = image;
                     }
                     client.Abort();
@@ -343,7 +357,7 @@ namespace MtgLib
                 return null;
             cardName = cardName.Trim();
 
-            cardName.Replace(' ', '+');
+            cardName = cardName.Replace(' ', '+');
 
             string targetLocation =
                 string.Format("http://magiccards.info/query?q=!{0}", cardName);
@@ -410,7 +424,11 @@ namespace MtgLib
                     using (var response = (HttpWebResponse)client.GetResponse())
                     using (var str = response.GetResponseStream())
                     {
-                        Image image = Image.FromStream(str);
+                        // Image.FromStream needs its stream for as long as the image lives, so the
+                        // picture is copied into one that stays open.
+                        var picture = new MemoryStream();
+                        str.CopyTo(picture);
+                        Image image = Image.FromStream(picture);
                         outImage = image;
                     }
                     client.Abort();

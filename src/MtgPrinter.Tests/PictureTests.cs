@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using MtgLib;
 using Xunit;
 
@@ -47,6 +48,26 @@ namespace MtgPrinter.Tests
                 marked.Save(cached);
             using (Image picture = MtgCardDownloader.GetCardImage("Forest"))
                 Assert.Equal(new Size(7, 5), picture.Size);
+        }
+
+        [Fact]
+        public void WithoutACacheFolderThePictureIsStillReturned()
+        {
+            MtgCardDownloader.DiskCachePath = null;
+
+            using (Image picture = MtgCardDownloader.GetCardImage("Forest"))
+                Assert.NotNull(picture);
+        }
+
+        [Fact]
+        public void ACorruptCachedFileFailsOnlyItsOwnCard()
+        {
+            File.WriteAllBytes(cache + "Forest.jpg", new byte[] { 1, 2, 3 });
+            Assert.ThrowsAny<Exception>(() => MtgCardDownloader.GetCardImage("Forest"));
+
+            // The next export runs on another thread and has to take the cache's write lock.
+            Assert.True(Task.Run(() => MtgCardDownloader.GetCardImage("Island").Dispose()).Wait(TimeSpan.FromSeconds(30)));
+            Assert.True(File.Exists(cache + "Island.jpg"));
         }
 
         private void cachedFile(string name, int daysOld, int size)
