@@ -80,73 +80,80 @@ namespace MtgPrinter
             float marginHeightPoint = (doc.PageSize.Height - (float)Math.Floor((decimal)doc.PageSize.Height / (decimal)cardHeightPoint) * cardHeightPoint) / 2;
 
             Stream pdfStream = System.IO.File.Create(filename);
-            PdfWriter writer = PdfWriter.GetInstance(doc, pdfStream);
-
-            doc.Open();
-            writer.SetFullCompression();
-            doc.NewPage();
-
-            float curX = marginWidthPoint, curY = marginHeightPoint;
-            int c = 0;
-
-            foreach (DeckEntry de in deck)
+            try
             {
-                cardImage = MtgCardDownloader.GetCardImage(de.CardName);
+                PdfWriter writer = PdfWriter.GetInstance(doc, pdfStream);
 
-                for (int i = 0; i < de.Quantity; i++)
+                doc.Open();
+                writer.SetFullCompression();
+                doc.NewPage();
+
+                float curX = marginWidthPoint, curY = marginHeightPoint;
+                int c = 0;
+
+                foreach (DeckEntry de in deck)
                 {
-                    if (cardImage != null)
+                    cardImage = MtgCardDownloader.GetCardImage(de.CardName);
+
+                    for (int i = 0; i < de.Quantity; i++)
                     {
-                        // Each copy gets its own iTextSharp image, converted to JPEG from the one
-                        // shared bitmap.
-                        var jpeg = new MemoryStream();
-                        cardImage.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
-                        img = iTextSharp.text.Image.GetInstance(jpeg.ToArray());
-
-                        img.ScaleAbsolute(cardWidthPoint, cardHeightPoint);
-
-                        img.SetAbsolutePosition(curX, curY);
-
-                        doc.Add(img);
-
-                        curX += img.ScaledWidth;
-
-                        // Start a new row once the next card would reach the right edge, not after
-                        // it has overflowed.
-                        if (curX >= doc.PageSize.Width || curX + img.ScaledWidth >= doc.PageSize.Width)  
+                        if (cardImage != null)
                         {
-                            curX = marginWidthPoint;
-                            curY += img.ScaledHeight;
+                            // Each copy gets its own iTextSharp image, converted to JPEG from the one
+                            // shared bitmap.
+                            var jpeg = new MemoryStream();
+                            cardImage.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+                            img = iTextSharp.text.Image.GetInstance(jpeg.ToArray());
+
+                            img.ScaleAbsolute(cardWidthPoint, cardHeightPoint);
+
+                            img.SetAbsolutePosition(curX, curY);
+
+                            doc.Add(img);
+
+                            curX += img.ScaledWidth;
+
+                            // Start a new row once the next card would reach the right edge, not after
+                            // it has overflowed.
+                            if (curX >= doc.PageSize.Width || curX + img.ScaledWidth >= doc.PageSize.Width)  
+                            {
+                                curX = marginWidthPoint;
+                                curY += img.ScaledHeight;
+                            }
+
+                            // The same check for rows: start a new page when another row would no
+                            // longer fit.
+                            if (curY >= doc.PageSize.Height || curY + img.ScaledHeight >= doc.PageSize.Height) 
+                            {
+                                curX = marginWidthPoint;
+                                curY = marginHeightPoint;
+                                doc.NewPage();
+                            }
                         }
 
-                        // The same check for rows: start a new page when another row would no
-                        // longer fit.
-                        if (curY >= doc.PageSize.Height || curY + img.ScaledHeight >= doc.PageSize.Height) 
-                        {
-                            curX = marginWidthPoint;
-                            curY = marginHeightPoint;
-                            doc.NewPage();
-                        }
+                        // This runs after every copy, drawn or not, and adds a one-point gap between
+                        // neighbouring cards.
+                        curX++;
                     }
 
-                    // This runs after every copy, drawn or not, and adds a one-point gap between
-                    // neighbouring cards.
-                    curX++;
+                    // All copies of the entry share this bitmap, so it is disposed only after the last
+                    // one is placed.
+                    if (cardImage != null)
+                        cardImage.Dispose();
+
+                    // Progress counts deck entries, not copies, and runs from 1/Count up to 1.
+                    if (progressDelegate != null)
+    	                progressDelegate((float)++c/(float)deck.Count);
                 }
 
-                // All copies of the entry share this bitmap, so it is disposed only after the last
-                // one is placed.
-                if (cardImage != null)
-                    cardImage.Dispose();
-
-                // Progress counts deck entries, not copies, and runs from 1/Count up to 1.
-                if (progressDelegate != null)
-	                progressDelegate((float)++c/(float)deck.Count);
+                doc.Close();
             }
-
-            doc.Close();
-            // iTextSharp.LGPLv2.Core leaves the stream open when the document closes.
-            pdfStream.Close();
+            finally
+            {
+                // iTextSharp.LGPLv2.Core leaves the stream open when the document closes, and an
+                // error during the export must not leave the file open either.
+                pdfStream.Close();
+            }
         }
 
         static string getDefaultCardPictureFilename(string cardName)
@@ -167,7 +174,7 @@ namespace MtgPrinter
             // This is pixels per cm. At 96 dpi it is 37.8, so 6.3 cm gives 238 px and 8.8 cm gives
             // 332 px after truncation.
             decimal dpiX = (decimal)g.DpiX / (decimal)2.54;
-            decimal dpiY = (decimal)g.DpiX / (decimal)2.54;
+            decimal dpiY = (decimal)g.DpiY / (decimal)2.54;
 
             int cardWidth = (int)(dpiX * Program.AppConfig.CardWidthCM);
             int cardHeight = (int)(dpiY * Program.AppConfig.CardHeightCM);
