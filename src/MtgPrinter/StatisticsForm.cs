@@ -28,6 +28,7 @@ namespace MtgPrinter
             // Update the values for the statistics.
             Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
             long privateMemSize = currentProcess.PrivateMemorySize64;
+            currentProcess.Dispose();
             decimal privateMemSizeDecimal = (decimal)privateMemSize;
             // N0 prints the byte count with the culture's group separators and no decimals, e.g.
             // 12,345,678.
