@@ -84,9 +84,7 @@ namespace MtgLib
             if (!Directory.Exists(DiskCachePath))
                 return;
 
-            string[] filenames = Directory.GetFiles(DiskCachePath);
-
-            List<string> fileList = filenames.ToList();
+            List<string> fileList = Directory.GetFiles(DiskCachePath).ToList();
 
             // Oldest files first, so the loop below can stop at the first file that is kept.
             fileList.Sort((n1, n2) =>
@@ -335,8 +333,7 @@ namespace MtgLib
                         // picture is copied into one that stays open.
                         var picture = new MemoryStream();
                         str.CopyTo(picture);
-                        Image image = Image.FromStream(picture);
-                        outImage = image;
+                        outImage = Image.FromStream(picture);
                     }
                     client.Abort();
                 };
@@ -399,13 +396,13 @@ namespace MtgLib
                 {
                     string url = targetElement.GetAttributeValue("src", "");
                     
-                    string heighText = targetElement.GetAttributeValue("height", "");
-                    if (heighText == null || heighText.Length == 0)
+                    string heightText = targetElement.GetAttributeValue("height", "");
+                    if (heightText == null || heightText.Length == 0)
                         return;
 
                     // A height attribute that is not a plain integer makes int.Parse throw, and
                     // the exception reaches the caller.
-                    int height = int.Parse(heighText);
+                    int height = int.Parse(heightText);
                     
                     // Images under 200 pixels tall are taken to be icons or thumbnails and
                     // skipped.
@@ -416,8 +413,6 @@ namespace MtgLib
                     {
                         return;
                     }
-                    string[] splittedName = url.Split('/');
-                    string filename = splittedName.Last();
 
                     var client = (HttpWebRequest)WebRequest.Create(getImageAddressMagicCards(url));
                     client.Timeout = 30000;
@@ -428,8 +423,7 @@ namespace MtgLib
                         // picture is copied into one that stays open.
                         var picture = new MemoryStream();
                         str.CopyTo(picture);
-                        Image image = Image.FromStream(picture);
-                        outImage = image;
+                        outImage = Image.FromStream(picture);
                     }
                     client.Abort();
                 };
@@ -454,7 +448,6 @@ namespace MtgLib
         /// Guards every read and write of cached picture files across threads.
         /// </summary>
         static ReaderWriterLockSlim _diskRWL = new ReaderWriterLockSlim();
-        static string _dickCachePath;
         static EDownloadPicturesFrom _downloadFrom;
     }
 }
