@@ -36,10 +36,8 @@ namespace MtgPrinter
 
         public delegate void ReportExportingProgress(float percent);
 
-        static public void exportToPdf(string file, List<DeckEntry> deck, EExportPdfPageSize pageSize, ReportExportingProgress progressDelegate)
+        static public void exportToPdf(string filename, List<DeckEntry> deck, EExportPdfPageSize pageSize, ReportExportingProgress progressDelegate)
         {
-            // Opening a new file is done by using a standard File System API
-            string filename = file;
             float cardWidthPoint, cardHeightPoint;
             iTextSharp.text.Image img;
             System.Drawing.Image cardImage;
@@ -62,8 +60,8 @@ namespace MtgPrinter
                     break;
                 case EExportPdfPageSize.Letter:
                     doc = new Document(PageSize.Letter);
-                    cardWidthPoint = ((float)Program.AppConfig.CardWidthCM * 10 / (float)215.9) * PageSize.Letter.Width;
-                    cardHeightPoint = ((float)Program.AppConfig.CardHeightCM * 10 / (float)279.4) * PageSize.Letter.Height;
+                    cardWidthPoint = ((float)Program.AppConfig.CardWidthCM * 10 / 215.9f) * PageSize.Letter.Width;
+                    cardHeightPoint = ((float)Program.AppConfig.CardHeightCM * 10 / 279.4f) * PageSize.Letter.Height;
                     break;
                 case EExportPdfPageSize.A4:
                 default:
@@ -143,7 +141,7 @@ namespace MtgPrinter
 
                     // Progress counts deck entries, not copies, and runs from 1/Count up to 1.
                     if (progressDelegate != null)
-    	                progressDelegate((float)++c/(float)deck.Count);
+                        progressDelegate((float)++c / deck.Count);
                 }
 
                 doc.Close();
@@ -171,22 +169,22 @@ namespace MtgPrinter
         /// <param name="deck"></param>
         static public void exportToHtml(string filename, List<DeckEntry> deck, Graphics g, ReportExportingProgress progressDelegate)
         {
-            // This is pixels per cm. At 96 dpi it is 37.8, so 6.3 cm gives 238 px and 8.8 cm gives
+            // At 96 dpi there are 37.8 pixels per cm, so 6.3 cm gives 238 px and 8.8 cm gives
             // 332 px after truncation.
-            decimal dpiX = (decimal)g.DpiX / (decimal)2.54;
-            decimal dpiY = (decimal)g.DpiY / (decimal)2.54;
+            decimal pixelsPerCmX = (decimal)g.DpiX / 2.54M;
+            decimal pixelsPerCmY = (decimal)g.DpiY / 2.54M;
 
-            int cardWidth = (int)(dpiX * Program.AppConfig.CardWidthCM);
-            int cardHeight = (int)(dpiY * Program.AppConfig.CardHeightCM);
+            int cardWidth = (int)(pixelsPerCmX * Program.AppConfig.CardWidthCM);
+            int cardHeight = (int)(pixelsPerCmY * Program.AppConfig.CardHeightCM);
 
             // This method disposes the caller's Graphics, so the caller must not use it after the
             // call.
             g.Dispose();
 
-            FileInfo cardFile = new FileInfo(filename);
-            DirectoryInfo cardFileDir = Directory.GetParent(filename);
+            FileInfo htmlFile = new FileInfo(filename);
+            DirectoryInfo htmlFileDir = Directory.GetParent(filename);
             // For "deck.html" the pictures go into "deck_Images\" beside it.
-            string imageDirname = Path.Combine(cardFileDir.ToString(), cardFile.Name.Replace(".html", "") + "_Images") + Path.DirectorySeparatorChar;
+            string imageDirname = Path.Combine(htmlFileDir.ToString(), htmlFile.Name.Replace(".html", "") + "_Images") + Path.DirectorySeparatorChar;
 
             if(!Directory.Exists(imageDirname))
             {
@@ -218,10 +216,10 @@ namespace MtgPrinter
                 System.Drawing.Image img = MtgCardDownloader.GetCardImage(de.CardName);
 
                 if (img != null)
+                {
                     img.Save(imagePath);
-
-                if (img != null)
                     img.Dispose();
+                }
             }
             
             using (Stream s = File.Open(filename, FileMode.Create))
@@ -257,7 +255,7 @@ namespace MtgPrinter
                             // The relative src with a forward slash keeps the page working when it
                             // is moved together with its picture folder.
                             sw.Write("<img src=\"{0}{1}\" alt=\"{2}\"/>",
-                                cardFile.Name.Replace(".html", "") + "_Images/",
+                                htmlFile.Name.Replace(".html", "") + "_Images/",
                                 getDefaultCardPictureFilename(de.CardName),
                                 de.CardName);
                         }
