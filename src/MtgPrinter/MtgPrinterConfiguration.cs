@@ -25,7 +25,7 @@ namespace MtgPrinter
         public bool CardMaintainRatio { get; set; }
 
         /// <summary>
-        /// Number of downloading threads that will the allowed at the same time for downloading
+        /// Number of downloading threads that will be allowed at the same time for downloading
         /// the images.
         /// </summary>
         public int NumberOfDownloadingThreads { get; set; }

@@ -29,10 +29,9 @@ namespace MtgPrinter
             Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
             long privateMemSize = currentProcess.PrivateMemorySize64;
             currentProcess.Dispose();
-            decimal privateMemSizeDecimal = (decimal)privateMemSize;
             // N0 prints the byte count with the culture's group separators and no decimals, e.g.
             // 12,345,678.
-            lPrivateMemory.Text = privateMemSizeDecimal.ToString("N0");
+            lPrivateMemory.Text = privateMemSize.ToString("N0");
         }
     }
 }
