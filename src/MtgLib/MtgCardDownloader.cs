@@ -312,8 +312,8 @@ namespace MtgLib
                     {
                         return;
                     }
-                    string[] splittedName = url.Split('/');
-                    string filename = splittedName.Last();
+                    string[] urlParts = url.Split('/');
+                    string filename = urlParts.Last();
 
                     // The site serves this placeholder when it has no picture, so it counts as not
                     // found.

@@ -183,7 +183,7 @@ namespace MtgPrinter
 
             FileInfo htmlFile = new FileInfo(filename);
             DirectoryInfo htmlFileDir = Directory.GetParent(filename);
-            // For "deck.html" the pictures go into "deck_Images\" beside it.
+            // For "deck.html" the pictures go into the folder "deck_Images" beside it.
             string imageDirname = Path.Combine(htmlFileDir.ToString(), htmlFile.Name.Replace(".html", "") + "_Images") + Path.DirectorySeparatorChar;
 
             if(!Directory.Exists(imageDirname))
